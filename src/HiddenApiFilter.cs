@@ -31,9 +31,15 @@ namespace LORDELIX.Swagger
                         int idx = key.IndexOf('?');
                         key = key.Substring(0, idx);
                     }
-                    // Removes the whole path entry, so every HTTP method under this route
-                    // disappears, including actions on the same route that are not marked hidden.
-                    swaggerDoc.Paths.Remove(key);
+                    // Removes only this action's operation, and the path entry once it has none left.
+                    if (swaggerDoc.Paths.TryGetValue(key, out var path))
+                    {
+                        path.Operations.Remove(Enum.Parse<Microsoft.OpenApi.Models.OperationType>(apiDesc.HttpMethod, true));
+                        if (path.Operations.Count == 0)
+                        {
+                            swaggerDoc.Paths.Remove(key);
+                        }
+                    }
                 }
             }
         }
